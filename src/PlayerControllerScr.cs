@@ -54,7 +54,7 @@ public class PlayerControllerScr : MonoBehaviour {
 	private int index; 
 	// Use this for initialization
 	void Start () {
-	
+	animashka = animation;
 	}
 	
 	// Update is called once per frame
@@ -78,12 +78,12 @@ public class PlayerControllerScr : MonoBehaviour {
 				NGameMenu.Instance.OnLost();
 			}
 		
-		if(Input.GetKey(KeyCode.A))
+		if(Input.GetKey(KeyCode.A)||rot_left)
 		{
 			transform.Rotate(0, -speed_rotate * Time.deltaTime, 0);	
 		}	
 		
-		if(Input.GetKey(KeyCode.D))
+		if(Input.GetKey(KeyCode.D)||rot_right)
 		{
 			transform.Rotate(0, speed_rotate * Time.deltaTime, 0);	
 		}	
@@ -166,10 +166,9 @@ public class PlayerControllerScr : MonoBehaviour {
 					currentCountPatronInMagazine -= 1;	
 				}
 				
-				// The refill happens only after the count drops below 0. A magazine of 5 therefore
-				// gives six shots (5→0, then −1), and the sixth shot still fires as the reload
-				// starts.
-				if(currentCountPatronInMagazine < 0)
+				// The refill happens once the count reaches 0. A magazine of 5 therefore gives five
+				// shots, and the fifth shot still fires as the reload starts.
+				if(currentCountPatronInMagazine < 1)
 				{
 					currentCountPatronInMagazine = CountPatronInMagazine;
 					animation.Play("reload");

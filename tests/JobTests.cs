@@ -59,6 +59,26 @@ public class JobTests
 		Program.Frame("fireOn");
 		Frames(2, "");
 		Assert.Equal(1, Bullets());
+		Program.Frame("rot_rightOn");
+		Frames(9, "");
+		Program.Frame("rot_rightOff rot_leftOn");
+		Frames(4, "");
+		Program.Frame("rot_leftOff");
+		Frames(2, "");
+		Assert.Equal(0.707, (t.rotation * new Vector3(0, 0, 1)).x, 3);
+	}
+
+	[Fact]
+	public void AMagazineOfFiveFiresFiveThenReloads()
+	{
+		Frames(7, "Space");
+		Assert.Equal(5, Bullets());
+		Assert.Equal(5, Player().currentCountPatronInMagazine);
+		Frames(6, "Space");
+		Frames(2, "");
+		Assert.Equal(5, Bullets());
+		Program.Frame("Space");
+		Assert.Equal(6, Bullets());
 	}
 
 	[Fact]
@@ -100,6 +120,16 @@ public class JobTests
 		Assert.Equal("100", Player().text.text);
 		Assert.Contains("sound heal", output.ToString());
 		Assert.Null(GameObject.Find("Big"));
+	}
+
+	[Fact]
+	public void HitPlayerCostsOneOrSixAndPlaysAaaaa()
+	{
+		Program.Frame("hit_player");
+		Assert.Equal(99, Player().Health);
+		Assert.True(GameObject.Find("Player").GetComponent<Animation>().IsPlaying("aaaaa"));
+		Player().hit_player(true);
+		Assert.Equal(93, Player().Health);
 	}
 
 	[Fact]
