@@ -63,19 +63,30 @@ public class NonStopRotateOrMove : MonoBehaviour
 		
 		if (RotateIt)
 		{
-			// Each factor stays 0 until its axis is enabled, so a disabled axis adds no rotation;
-			// nothing here sets a factor back to 0.
+			// Each factor is 1 while its axis is enabled and 0 otherwise, so a disabled axis adds no rotation.
 			if(_RotX)
 			{
 				rotX_K = 1;	
+			}
+			else
+			{
+				rotX_K = 0;
 			}
 			if(_RotY)	
 			{
 			rotY_K = 1;	
 			}
+			else
+			{
+			rotY_K = 0;
+			}
 			if(_RotZ)	
 			{
 			 rotZ_K = 1;
+			}
+			else
+			{
+			 rotZ_K = 0;
 			}
 			transform.Rotate(RotX*rotX_K * Time.deltaTime, RotY*rotY_K * Time.deltaTime, RotZ*rotZ_K * Time.deltaTime);
 		}
@@ -96,19 +107,17 @@ public class NonStopRotateOrMove : MonoBehaviour
 			}
 			
 			
-			// moveY drives local Z and moveZ drives local Y, while the limits below compare world
-			// axes of the same name.
 			if(_moveY)
 			{
 				
 				
 				if(toY)
 				{
-				transform.Translate (0,0, moveY*Time.deltaTime);
+				transform.Translate (0, moveY*Time.deltaTime, 0);
 				}
 				else
 				{
-				transform.Translate (0,0,-moveY*Time.deltaTime);
+				transform.Translate (0,-moveY*Time.deltaTime, 0);
 				}
 
 			}
@@ -119,10 +128,10 @@ public class NonStopRotateOrMove : MonoBehaviour
 			{
 				if(toZ)
 				{
-				transform.Translate(0, -moveZ*Time.deltaTime, 0);
+				transform.Translate(0, 0, moveZ*Time.deltaTime);
 				} else
 				{	
-				transform.Translate(0,  moveZ*Time.deltaTime, 0);
+				transform.Translate(0, 0, -moveZ*Time.deltaTime);
 					
 				}
 			}

@@ -154,6 +154,13 @@ public class JobTests
 		Assert.Equal(-1, (t.rotation * new Vector3(0, 0, 1)).y, 3);
 		Frames(10, "");
 		Assert.Equal(-1, (t.rotation * new Vector3(0, 0, 1)).z, 3);
+		NonStopRotateOrMove yz = new GameObject("YZ").AddComponent<NonStopRotateOrMove>();
+		yz.MoveIt = yz._moveY = yz._moveZ = true;
+		yz.moveY = yz.moveZ = 1;
+		yz.maxY = yz.maxZ = 0.25f;
+		Frames(10, "");
+		Assert.Equal(-0.2, yz.transform.position.y, 3);
+		Assert.Equal(-0.2, yz.transform.position.z, 3);
 	}
 
 	[Fact]
